@@ -20,10 +20,12 @@ public class mousePress : MonoBehaviour {
 	
 	void Start () {
         
-		// Only the menu instance spawns the default preview and resets player choices to index 0,
-		// though noCar and noTrack keep their old static values.
+		// Only the menu instance spawns the default preview and resets player choices and the
+		// stepping to index 0.
 		if (menu)
 		{
+			noCar=0;
+			noTrack=0;
 			Instantiate(Resources.Load("menuCars/" + tracksAndCarss.getCar (0)+" menu"));
 			string uiCarNume=tracksAndCarss.getCar (0);
 			string uiTrackNume=tracksAndCarss.getTrack(0);
