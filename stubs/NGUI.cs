@@ -41,20 +41,13 @@ public class UICamera : MonoBehaviour
 	}
 }
 
-// Lays its children out in name order, columns to a row (0: one row), one cell apart.
+// Lays its children out in name order, in one row, 100 apart.
 public class UITable : MonoBehaviour
 {
-	public int columns;
-	public Vector2 cellSize = new Vector2(100, 100);
-
 	public void Reposition()
 	{
 		var children = transform.children.OrderBy(t => t.gameObject.name, System.StringComparer.Ordinal).ToList();
-		for (int i = 0; i < children.Count; i++)
-		{
-			int column = columns > 0 ? i % columns : i, row = columns > 0 ? i / columns : 0;
-			children[i].localPosition = new Vector3(column * cellSize.x, -row * cellSize.y, 0);
-		}
+		for (int i = 0; i < children.Count; i++) children[i].localPosition = new Vector3(i * 100, 0, 0);
 	}
 }
 
