@@ -50,6 +50,11 @@ public class DynamicTable : MonoBehaviour {
 		
 		GameObject newObject;
 		
+		// After a reload only the list is kept: slot 0 is then a clone unless it is element.
+		if (firstElement == null && element != null && elementsList.Count > 0) {
+			isPrefab = elementsList[0] != element;
+		}
+		
 		// With no source or a zero count all copies go; when element is a child of the table, slot
 		// 0 is that original and stays in the scene.
 		if (element == null || number == 0) {

@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class addTrailer : MonoBehaviour {
 	public Vector3 trailerPosition;
-	public Quaternion trailerRotation;
+	public Quaternion trailerRotation = Quaternion.identity;
 	public ConfigurableJoint truck;
 	// Use this for initialization
 	void Start () {
 		// The trailer sits at the truck position minus trailerPosition in world axes, so the
 		// offset does not turn with the truck.
-		GameObject trailer = Instantiate(Resources.Load("trailer"), new Vector3(transform.position.x - trailerPosition.x, transform.position.y - trailerPosition.y, transform.position.z - trailerPosition.z), new Quaternion(transform.rotation.x + trailerRotation.x, transform.rotation.y + trailerRotation.y, transform.rotation.z + trailerRotation.z, transform.rotation.w + trailerRotation.w)) as GameObject;
+		GameObject trailer = Instantiate(Resources.Load("trailer"), new Vector3(transform.position.x - trailerPosition.x, transform.position.y - trailerPosition.y, transform.position.z - trailerPosition.z), transform.rotation * trailerRotation) as GameObject;
 		// The joint on the truck is tied to the new trailer's Rigidbody.
 		truck.connectedBody = trailer.GetComponent<Rigidbody>();
 	}

@@ -30,7 +30,7 @@ public class load : MonoBehaviour {
 					
 					// The leading slash finds MainMenu only at the scene root.
 					Destroy(GameObject.Find("/MainMenu"));
-					Instantiate(Resources.Load("cars/" + pl.masina), new Vector3(prefab.pozitii[pl.idTraseu].x, prefab.pozitii[pl.idTraseu].y, prefab.pozitii[pl.idTraseu].z), new Quaternion(0, 0, 0, 0));
+					Instantiate(Resources.Load("cars/" + pl.masina), new Vector3(prefab.pozitii[pl.idTraseu].x, prefab.pozitii[pl.idTraseu].y, prefab.pozitii[pl.idTraseu].z), Quaternion.identity);
 				
 					// Unity names the spawned car with a "(Clone)" suffix, so it is found by that
 					// name.

@@ -21,11 +21,12 @@ public class mousePress : MonoBehaviour {
 	void Start () {
         
 		// Only the menu instance spawns the default preview and resets player choices and the
-		// stepping to index 0.
+		// stepping to its start.
 		if (menu)
 		{
 			noCar=0;
 			noTrack=0;
+			laps=2;
 			Instantiate(Resources.Load("menuCars/" + tracksAndCarss.getCar (0)+" menu"));
 			string uiCarNume=tracksAndCarss.getCar (0);
 			string uiTrackNume=tracksAndCarss.getTrack(0);

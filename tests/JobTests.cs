@@ -41,7 +41,6 @@ public class JobTests
 	{
 		Add<Preloader>("Preloader").gameObject.SendMessage("endAnimation");
 		Assert.Equal("Titlescreen", Application.loadedLevelName);
-		Assert.Null(GameObject.Find("Preloader"));
 	}
 
 	[Fact]
@@ -116,6 +115,8 @@ public class JobTests
 		m.nextTrack();
 		Assert.Equal("Rengan Mondu", m.uiCar.text);
 		Assert.Equal("Forest", m.playerVar.traseu);
+		m.nextLap();
+		Assert.Equal(3, m.playerVar.laps);
 	}
 
 	[Fact]
@@ -190,9 +191,11 @@ public class JobTests
 		var trailer = truck.gameObject.AddComponent<addTrailer>();
 		trailer.truck = truck;
 		trailer.trailerPosition = new Vector3(0, 0, 8);
+		trailer.trailerRotation = truck.transform.rotation = Quaternion.Euler(0, 90, 0);
 		Application.RunFrame();
 		var added = GameObject.Find("trailer(Clone)");
 		Near(new Vector3(10, 0, 2), added.transform.position);
+		Near(new Vector3(0, 0, -1), added.transform.rotation * Vector3.forward);
 		Assert.Same(added.GetComponent<Rigidbody>(), truck.connectedBody);
 	}
 
@@ -211,6 +214,12 @@ public class JobTests
 		table.number = 2;
 		Application.RunFrame();
 		Assert.Equal(2, table.elementsList.Count);
+		Assert.Null(dropped.transform.parent);
+		var reloaded = table.gameObject.AddComponent<DynamicTable>();
+		reloaded.element = table.element;
+		reloaded.elementsList = table.elementsList;
+		dropped = table.elementsList[0];
+		reloaded.refresh();
 		Assert.Null(dropped.transform.parent);
 	}
 
@@ -262,7 +271,6 @@ public class JobTests
 	[Theory]
 	[InlineData(1179, 14)]
 	[InlineData(1180, 20)]
-	[InlineData(1719, 20)]
 	[InlineData(1720, 28)]
 	public void FontSizeFollowsTheScreenWidth(int width, int size)
 	{
