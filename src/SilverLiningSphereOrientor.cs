@@ -17,24 +17,24 @@ public class SilverLiningSphereOrientor : MonoBehaviour {
 
 		if (silverLining != null)
 		{
-			Vector3 caelestis = new Vector3();
-			Vector3 caelus = new Vector3();				
+			Vector3 pole = new Vector3();
+			Vector3 equator = new Vector3();				
 		
-			silverLining.GetCelestialPole(ref caelestis, ref caelus);
+			silverLining.GetCelestialPole(ref pole, ref equator);
 
 			if (flipVertical == true)
 			{
-				caelestis *= -1.0f;
+				pole *= -1.0f;
 			}
 			
 			if (flipHorizontal == true)
 			{
-				caelus *= -1.0f;
+				equator *= -1.0f;
 			}
 
 			// The second vector fills LookAt's world target point and the first its up vector, so
 			// the vertical flip inverts up and the horizontal flip mirrors the target.
-			gameObject.transform.LookAt(caelus, caelestis);
+			gameObject.transform.LookAt(equator, pole);
 		}		
 	}
 }
