@@ -61,10 +61,10 @@ public class ScaleStretch : MonoBehaviour
         // A 1280×720 design on a 1920×720 camera gives ratios 1.0 and 1.5, so 500/720 ≈ 0.694.
         if (panelRect.x > 0 && panelRect.y > 0) {
             
-            float horizontalContent = cameraRect.y/panelRect.y;
-            float verticalContent = cameraRect.x/panelRect.x;
+            float heightRatio = cameraRect.y/panelRect.y;
+            float widthRatio = cameraRect.x/panelRect.x;
             
-            float fractionScale = (Mathf.Min(verticalContent, horizontalContent) * 500)/uiCamera.pixelRect.height;
+            float fractionScale = (Mathf.Min(widthRatio, heightRatio) * 500)/uiCamera.pixelRect.height;
             
             transform.localScale = new Vector3(fractionScale, fractionScale, fractionScale);
         }
