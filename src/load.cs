@@ -23,18 +23,18 @@ public class load : MonoBehaviour {
 				if(Application.isPlaying)
 				{
 					loaded = true;
-					starts prefab = GameObject.Find("Starts").GetComponent<starts>();
+					starts startPoints = GameObject.Find("Starts").GetComponent<starts>();
 					player pl = GameObject.Find("player").GetComponent<player>();
 	
 					Instantiate(Resources.Load("tracks/" + pl.traseu));
 					
 					// The leading slash finds MainMenu only at the scene root.
 					Destroy(GameObject.Find("/MainMenu"));
-					Instantiate(Resources.Load("cars/" + pl.masina), new Vector3(prefab.pozitii[pl.idTraseu].x, prefab.pozitii[pl.idTraseu].y, prefab.pozitii[pl.idTraseu].z), Quaternion.identity);
+					Instantiate(Resources.Load("cars/" + pl.masina), startPoints.pozitii[pl.idTraseu], Quaternion.identity);
 				
 					// Unity names the spawned car with a "(Clone)" suffix, so it is found by that
 					// name.
-					GameObject.Find(pl.masina + "(Clone)").GetComponent<Transform>().Rotate(new Vector3(0, prefab.rotatie[pl.idTraseu].y, 0));
+					GameObject.Find(pl.masina + "(Clone)").GetComponent<Transform>().Rotate(new Vector3(0, startPoints.rotatie[pl.idTraseu].y, 0));
 					menuRace.Cars[0] = GameObject.Find(pl.masina + "(Clone)").GetComponent<CarControl>();
 					menuRaceObj.active = true;
 	
