@@ -8,7 +8,7 @@ public class addTrailer : MonoBehaviour {
 	void Start () {
 		// The trailer sits at the truck position minus trailerPosition in world axes, so the
 		// offset does not turn with the truck.
-		GameObject trailer = Instantiate(Resources.Load("trailer"), new Vector3(transform.position.x - trailerPosition.x, transform.position.y - trailerPosition.y, transform.position.z - trailerPosition.z), transform.rotation * trailerRotation) as GameObject;
+		GameObject trailer = Instantiate(Resources.Load("trailer"), transform.position - trailerPosition, transform.rotation * trailerRotation) as GameObject;
 		// The joint on the truck is tied to the new trailer's Rigidbody.
 		truck.connectedBody = trailer.GetComponent<Rigidbody>();
 	}
