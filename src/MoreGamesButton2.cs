@@ -18,7 +18,7 @@ public class MoreGamesButton2 : MonoBehaviour
     }
     public GameObject soundOn;
     public GameObject soundOff;
-    public MoreGamesButton2.Cobrands cobrand;
+    public Cobrands cobrand;
     public string moreGamesUrl = "http://www.fenmetro.com";
     public string gameName = "Truck_Racing2";
 
@@ -82,7 +82,7 @@ public class MoreGamesButton2 : MonoBehaviour
 
     public void openCobrand()
     {
-        MoreGamesButton2.OpenURL("http://www.y8.com/");
+        OpenURL("http://www.y8.com/");
     }
 
     public static void OpenURL(string url)
@@ -101,7 +101,7 @@ public class MoreGamesButton2 : MonoBehaviour
 
     public void moreGamesClick(string gameZone)
     {
-        string content = ((int)cobrand == 0) ? "simple" : "cobrand";
+        string content = (cobrand == Cobrands.simple) ? "simple" : "cobrand";
         // The quote pair closes and reopens the script string, so in the web player utm_source
         // becomes the page's hostname with 'www' removed. Outside it the same text is passed as
         // is. utm_content reads like "cobrand|logo".
