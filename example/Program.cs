@@ -1,4 +1,4 @@
-// The start: does Unity's part and no more. It builds each scene's objects as the scene holds them, sets their
+// The example does Unity's part and no more. It builds each scene's objects as the scene holds them, sets their
 // fields as the Inspector would, runs frames through the engine stand-in and sends what clicks and animations send.
 using System.Linq;
 using UnityEngine;

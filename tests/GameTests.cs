@@ -5,12 +5,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// A test a job of JOBS.md, and the rules the jobs rest on. Each starts from an emptied scene.
-public class JobTests
+// A test for each thing the scripts do, then the rules they rest on. Each starts from an emptied scene.
+public class GameTests
 {
 	StringWriter console = new StringWriter();
 
-	public JobTests()
+	public GameTests()
 	{
 		Application.LoadLevel("");
 		Application.isPlaying = true;
